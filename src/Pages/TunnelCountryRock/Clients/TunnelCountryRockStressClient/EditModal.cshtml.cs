@@ -1,0 +1,48 @@
+using System;
+using System.Threading.Tasks;
+using Zalvotia.Ics.TunnelCountryRock.Services;
+using Microsoft.AspNetCore.Mvc;
+using Volo.Abp.AspNetCore.Mvc.UI.Bootstrap.TagHelpers.Form;
+using Zalvotia.Ics.TunnelCountryRock.Clients;
+using Zalvotia.Ics.TunnelCountryRock.Clients.Dtos;
+using Zalvotia.Ics.TunnelCountryRock.Web.Pages.TunnelCountryRock.Clients.TunnelCountryRockStressClient.ViewModels;
+
+namespace Zalvotia.Ics.TunnelCountryRock.Web.Pages.TunnelCountryRock.Clients.TunnelCountryRockStressClient;
+
+/// <summary>
+/// Edit modal for a stress sensor, looked up and saved by Id.
+/// </summary>
+public class EditModalModel : TunnelCountryRockPageModel
+{
+    private readonly ITunnelCountryRockStressClientAppService _service;
+    /// <summary>
+    /// SupportsGet binds Id from the query on GET, and the hidden input posts it back. Both
+    /// handlers then act on the same record.
+    /// </summary>
+    [HiddenInput]
+    [BindProperty(SupportsGet = true)]
+    public Guid Id { get; set; }
+
+    [BindProperty]
+    public EditTunnelCountryRockStressClientViewModel ViewModel { get; set; }
+
+    public EditModalModel(ITunnelCountryRockStressClientAppService service)
+    {
+        _service = service;
+    }
+
+    public virtual async Task OnGetAsync()
+    {
+        var TunnelCountryRockStressClient = await _service.GetAsync(Id).ConfigureAwait(false);
+        // Fills the form with the record's current values.
+        ViewModel = ObjectMapper.Map<TunnelCountryRockStressClientDto, EditTunnelCountryRockStressClientViewModel>(TunnelCountryRockStressClient);
+    }
+
+    public virtual async Task<IActionResult> OnPostAsync()
+    {
+        var updateInput = ObjectMapper.Map<EditTunnelCountryRockStressClientViewModel, UpdateTunnelCountryRockStressClientDto>(ViewModel);
+        // The target record is chosen by the bound Id, not by anything in the view model.
+        await _service.UpdateAsync(Id, updateInput).ConfigureAwait(false);
+        return NoContent();
+    }
+}
