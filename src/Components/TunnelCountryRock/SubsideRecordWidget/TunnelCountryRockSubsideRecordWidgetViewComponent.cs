@@ -18,7 +18,7 @@ namespace Zalvotia.Ics.TunnelCountryRock.Web.Components.TunnelCountryRock.Subsid
         // unchanged as inline CSS.
         public IViewComponentResult Invoke(string style)
         {
-            return View( "~/Components/TunnelCountryRock/StressRecordWidget/Default.cshtml",
+            return View( "~/Components/TunnelCountryRock/SubsideRecordWidget/Default.cshtml",
                 new TunnelCountryRockSubsideRecordWidgetViewModel
                 {
                     Style = string.IsNullOrEmpty(style) ? "height:12rem" : style
