@@ -16,7 +16,8 @@
         });
         echarts.init(panel).setOption({
             tooltip: { trigger: 'axis' },
-            legend: {},
+            legend: { top: 0 },
+            grid: { top: 30, bottom: 25 },
             xAxis: { type: 'time' },
             yAxis: { type: 'value', scale: true },
             series: Object.keys(lines).map(function (name) {
