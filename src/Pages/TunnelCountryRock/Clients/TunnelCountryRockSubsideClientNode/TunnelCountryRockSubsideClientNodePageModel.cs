@@ -18,11 +18,11 @@ public abstract class TunnelCountryRockSubsideClientNodePageModel : TunnelCountr
     /// <summary>
     /// Resolved lazily, only when InitAsync first uses it.
     /// </summary>
-    protected virtual ITunnelCountryRockSubsideClientAppService ClientGroupService =>
+    protected virtual ITunnelCountryRockSubsideClientAppService SubsideClientService =>
         LazyServiceProvider.LazyGetRequiredService<ITunnelCountryRockSubsideClientAppService>();
 
     protected virtual async Task InitAsync(Guid clientId)
     {
-        SubsideClientDto = await ClientGroupService.GetAsync(clientId).ConfigureAwait(false);
+        SubsideClientDto = await SubsideClientService.GetAsync(clientId).ConfigureAwait(false);
     }
 }
