@@ -18,10 +18,10 @@ public abstract class TunnelCountryRockClientPageModel : TunnelCountryRockPageMo
     /// </summary>
     protected virtual async Task InitAsync()
     {
-        var clientGroup = await ClientGroupService.GetAllListAsync().ConfigureAwait(false);
+        var clientGroups = await ClientGroupService.GetAllListAsync().ConfigureAwait(false);
 
         // Each option shows the group name and carries its Guid as a string value.
-        ClientGroupList = clientGroup.Items.Select(item => new SelectListItem(item.Name, item.Id.ToString())).ToList();
+        ClientGroupList = clientGroups.Items.Select(item => new SelectListItem(item.Name, item.Id.ToString())).ToList();
         // A blank first option, with an empty value, keeps the drop-down from preselecting the
         // first group.
         ClientGroupList.Insert(0, new SelectListItem("", ""));

@@ -33,9 +33,9 @@ public class EditModalModel : TunnelCountryRockPageModel
 
     public virtual async Task OnGetAsync()
     {
-        var TunnelCountryRockClientGroup = await _service.GetAsync(Id).ConfigureAwait(false);
+        var dto = await _service.GetAsync(Id).ConfigureAwait(false);
         // Fills the shared form model with the group's current values.
-        ViewModel = ObjectMapper.Map<TunnelCountryRockClientGroupDto, CreateEditTunnelCountryRockClientGroupViewModel>(TunnelCountryRockClientGroup);
+        ViewModel = ObjectMapper.Map<TunnelCountryRockClientGroupDto, CreateEditTunnelCountryRockClientGroupViewModel>(dto);
     }
 
     public virtual async Task<IActionResult> OnPostAsync()

@@ -35,8 +35,8 @@ public class EditModalModel : TunnelCountryRockClientPageModel
     {
         // Awaited before the record is loaded, so both finish before ViewModel is set.
         await InitAsync().ConfigureAwait(false);
-        var TunnelCountryRockCrackClient = await _service.GetAsync(Id).ConfigureAwait(false);
-        ViewModel = ObjectMapper.Map<TunnelCountryRockCrackClientDto, EditTunnelCountryRockCrackClientViewModel>(TunnelCountryRockCrackClient);
+        var dto = await _service.GetAsync(Id).ConfigureAwait(false);
+        ViewModel = ObjectMapper.Map<TunnelCountryRockCrackClientDto, EditTunnelCountryRockCrackClientViewModel>(dto);
     }
 
     public virtual async Task<IActionResult> OnPostAsync()

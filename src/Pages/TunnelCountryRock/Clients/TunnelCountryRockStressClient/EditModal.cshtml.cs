@@ -33,9 +33,9 @@ public class EditModalModel : TunnelCountryRockPageModel
 
     public virtual async Task OnGetAsync()
     {
-        var TunnelCountryRockStressClient = await _service.GetAsync(Id).ConfigureAwait(false);
+        var dto = await _service.GetAsync(Id).ConfigureAwait(false);
         // Fills the form with the record's current values.
-        ViewModel = ObjectMapper.Map<TunnelCountryRockStressClientDto, EditTunnelCountryRockStressClientViewModel>(TunnelCountryRockStressClient);
+        ViewModel = ObjectMapper.Map<TunnelCountryRockStressClientDto, EditTunnelCountryRockStressClientViewModel>(dto);
     }
 
     public virtual async Task<IActionResult> OnPostAsync()
